@@ -1,0 +1,10 @@
+using System.Windows;
+
+namespace QBProActiveView.AlertsEngine
+{
+    public enum AlertsControl
+    {
+        NormalAlertsControl,
+        DashboardControl,
+    }
+}
