@@ -66,17 +66,18 @@ namespace QBProActiveView.Tests
         }
 
         [Theory]
-        [InlineData("1", "14", "Last attempted online backup failed.", "qbw:olbu_openolbu")]
-        [InlineData("1", "13", "Last online backup failed, automatically retrying.", "qbw:olbu_openolbu")]
-        [InlineData("1", "12", "Last attempted online backup had errors.", "qbw:olbu_openolbu")]
-        [InlineData("1", "17", "Backup credentials expired. Re-login required.", "qbw:olbu_login")]
-        [InlineData("0", "18", "Online backup subscription expired.", "qbw:olbu_setup")]
-        public void BackupAlertFollowsTheBackupState(string idpEnabled, string backupState, string header, string action)
+        [InlineData("1", "14", "Last attempted online backup failed.", "Open Online Backup", "qbw:olbu_openolbu")]
+        [InlineData("1", "13", "Last online backup failed, automatically retrying.", "Open Online Backup", "qbw:olbu_openolbu")]
+        [InlineData("1", "12", "Last attempted online backup had errors.", "Open Online Backup", "qbw:olbu_openolbu")]
+        [InlineData("1", "17", "Backup credentials expired. Re-login required.", "Login to Online Backup", "qbw:olbu_login")]
+        [InlineData("0", "18", "Online backup subscription expired.", "Setup Online Backup", "qbw:olbu_setup")]
+        public void BackupAlertFollowsTheBackupState(string idpEnabled, string backupState, string header, string actionButtonText, string action)
         {
             using (new QuickBooksSide().Set("QB_IDP_ENABLED", idpEnabled).Set("QB_BACKUP_STATE", backupState))
             {
                 AlertTemplateItem alertItem = Assign("qb_olb_backup_status");
                 Assert.Equal(header, alertItem.Header);
+                Assert.Equal(actionButtonText, alertItem.ActionButtonText);
                 Assert.Equal(action, alertItem.Action);
                 Assert.NotEmpty(DashboardModel.GetDashboardModel().GetOnlineBackupError());
             }

@@ -32,6 +32,7 @@ namespace QBProActiveView.AlertTemplates
             if (FEATURESBRIDGE.IsIDPEnabled() || (backupState == BackupState.BUS_IDP_SubExpired_30Days || backupState == BackupState.BUS_IDP_SubExpired_TooLong))
             {
                 alertItem.Action = currAlert.OLBUOpenAction;
+                alertItem.ActionButtonText = currAlert.OLBUOpenActionButtonText;
                 alertItem.Header = currAlert.Header;
                 alertItem.Body = currAlert.Body;
                 switch (backupState)
@@ -97,6 +98,7 @@ namespace QBProActiveView.AlertTemplates
                             alertItem.Header = currAlert.BackupReLoginHeader;
                             alertItem.Body = currAlert.BackupReLoginBody;
                             alertItem.Action = currAlert.OLBULoginAction;
+                            alertItem.ActionButtonText = currAlert.OLBULoginActionButtonText;
                             break;
                         }
                     case BackupState.BUS_IDP_SubExpired_30Days:
@@ -105,6 +107,7 @@ namespace QBProActiveView.AlertTemplates
                             alertItem.Header = currAlert.BackupExpiredHeader;
                             alertItem.Body = currAlert.BackupExpiredBody;
                             alertItem.Action = currAlert.OLBUSetupAction;
+                            alertItem.ActionButtonText = currAlert.OLBUSetupActionButtonText;
 
                             break;
                         }
