@@ -12,20 +12,20 @@ namespace QBProActiveView.AlertTemplates
         public IDPAlertConfigReader(QBProactiveAlert currAlert, AlertTemplateItem alertItem)
             : base(currAlert, alertItem)
         {
-            IDPAlertConfigReader.GetOnlineBackupError(currAlert, alertItem);
+            GetOnlineBackupError(currAlert, alertItem);
         }
 
         public static string GetOnlineBackupError()
         {
-            return IDPAlertConfigReader.GetOnlineBackupError(new QBProactiveAlert(), new AlertTemplateItem());
+            return GetOnlineBackupError(new QBProactiveAlert(), new AlertTemplateItem());
         }
 
         private static string GetOnlineBackupError(QBProactiveAlert currAlert, AlertTemplateItem alertItem)
         {
-            string callSite = string.Empty;
+            string backupError = string.Empty;
             if (currAlert == null || alertItem == null)
             {
-                return callSite;
+                return backupError;
             }
 
             BackupState backupState = (BackupState)FEATURESBRIDGE.GetBackupState();
@@ -41,21 +41,21 @@ namespace QBProActiveView.AlertTemplates
                     case BackupState.BUS_IDP_FailedQBW:
                     case BackupState.BUS_IDP_RetriesFailed:
                         {
-                            callSite = "Last online backup failed";
+                            backupError = "Last online backup failed";
                             alertItem.Header = currAlert.BackupFailedHeader;
                             alertItem.Body = currAlert.BackupFailedBody;
                             break;
                         }
                     case BackupState.BUS_IDP_Failed_Retrying:
                         {
-                            callSite = "Backup failed, retrying";
+                            backupError = "Backup failed, retrying";
                             alertItem.Header = currAlert.BackupRetryHeader;
                             alertItem.Body = currAlert.BackupRetryBody;
                             break;
                         }
                     case BackupState.BUS_IDP_PartialSuccess:
                         {
-                            callSite = "Online backup had errors";
+                            backupError = "Online backup had errors";
                             alertItem.Header = currAlert.BackupErrorHeader;
                             alertItem.Body = currAlert.BackupErrorBody;
                             break;
@@ -63,30 +63,30 @@ namespace QBProActiveView.AlertTemplates
                     case BackupState.BUS_IDP_BackupOld:
                     case BackupState.BUS_IDP_Cancelled_BackupOld:
                         {
-                            DateTime backupTime = IDPAlertConfigReader.ReadOLBUBackupTimeRegSetting(backupState == BackupState.BUS_IDP_Cancelled_BackupOld);
+                            DateTime backupTime = ReadOLBUBackupTimeRegSetting(backupState == BackupState.BUS_IDP_Cancelled_BackupOld);
                             if (!DateTime.MinValue.Equals(backupTime))
                             {
-                                int num = (DateTime.Today.Date - backupTime.Date).Days;
+                                int daysOld = (DateTime.Today.Date - backupTime.Date).Days;
                                 if ((DateTime.Today.Date - backupTime.Date).Hours > 12)
                                 {
-                                    num++;
+                                    daysOld++;
                                 }
-                                if (num != 1)
+                                if (daysOld != 1)
                                 {
-                                    callSite = string.Format("Last backup {0} days old", num);
-                                    alertItem.Header = string.Format(currAlert.BackupDaysOldHeader, num);
-                                    alertItem.Body = string.Format(currAlert.BackupDaysOldBody, num);
+                                    backupError = string.Format("Last backup {0} days old", daysOld);
+                                    alertItem.Header = string.Format(currAlert.BackupDaysOldHeader, daysOld);
+                                    alertItem.Body = string.Format(currAlert.BackupDaysOldBody, daysOld);
                                 }
                                 else
                                 {
-                                    callSite = string.Format("Last backup a day old", new object[0]);
+                                    backupError = "Last backup a day old";
                                     alertItem.Header = currAlert.BackupOneDayOldHeader;
                                     alertItem.Body = currAlert.BackupOneDayOldBody;
                                 }
                             }
                             else
                             {
-                                callSite = "Last online backup too old";
+                                backupError = "Last online backup too old";
                                 alertItem.Header = currAlert.BackupTooOldHeader;
                                 alertItem.Body = currAlert.BackupTooOldBody;
                             }
@@ -94,7 +94,7 @@ namespace QBProActiveView.AlertTemplates
                         }
                     case BackupState.BUS_IDP_TokensExpired:
                         {
-                            callSite = "Backup re-login required";
+                            backupError = "Backup re-login required";
                             alertItem.Header = currAlert.BackupReLoginHeader;
                             alertItem.Body = currAlert.BackupReLoginBody;
                             alertItem.Action = currAlert.OLBULoginAction;
@@ -103,7 +103,7 @@ namespace QBProActiveView.AlertTemplates
                         }
                     case BackupState.BUS_IDP_SubExpired_30Days:
                         {
-                            callSite = "Online backup expired";
+                            backupError = "Online backup expired";
                             alertItem.Header = currAlert.BackupExpiredHeader;
                             alertItem.Body = currAlert.BackupExpiredBody;
                             alertItem.Action = currAlert.OLBUSetupAction;
@@ -113,7 +113,7 @@ namespace QBProActiveView.AlertTemplates
                         }
                 }
             }
-            return callSite;
+            return backupError;
         }
 
         private static DateTime ReadOLBUBackupTimeRegSetting(bool successfulTimeOnly)
@@ -123,14 +123,14 @@ namespace QBProActiveView.AlertTemplates
             try
             {
                 registryKey = Registry.CurrentUser.OpenSubKey("Software\\Intuit\\IntuitDataProtect");
-                string str = (string)registryKey.GetValue("LastSuccessfulBackupTime");
-                if (!successfulTimeOnly && string.IsNullOrEmpty(str))
+                string backupTimeText = (string)registryKey.GetValue("LastSuccessfulBackupTime");
+                if (!successfulTimeOnly && string.IsNullOrEmpty(backupTimeText))
                 {
-                    str = (string)registryKey.GetValue("LastBackupTime");
+                    backupTimeText = (string)registryKey.GetValue("LastBackupTime");
                 }
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(backupTimeText))
                 {
-                    dateTime = DateTime.Parse(str);
+                    dateTime = DateTime.Parse(backupTimeText);
                 }
             }
             catch (Exception e)
