@@ -33,13 +33,13 @@ namespace QBProActiveView.AlertTemplates
                 {
                     switch (alert)
                     {
-                        case "qb_recommended_memory":
+                        case AlertIDs.kstrQBRecommendedMemoryAlert:
                             new QBRecMemoryAlertConfigReader(currAlert, alertItem);
                             return;
-                        case "qb_olb_backup_status":
+                        case AlertIDs.kstrQBIDPAlert:
                             new IDPAlertConfigReader(currAlert, alertItem);
                             return;
-                        case "qb_conflict_resolution":
+                        case AlertIDs.kstrQBConflictResolution:
                             new ConflictResolutionConfigReader(currAlert, alertItem);
                             return;
                         default:
@@ -47,7 +47,7 @@ namespace QBProActiveView.AlertTemplates
                             return;
                     }
                 }
-            };
+            }
             
         }
 

@@ -160,7 +160,7 @@ namespace QBProActiveView.Alerts.ViewModel
                 return;
             }
 
-            StringBuilder sb = new StringBuilder("qb_tls_compliance");
+            StringBuilder sb = new StringBuilder(AlertIDs.kstrQBTLSCompliance);
             sb.Append("_alert_action");
             FEATURESBRIDGE.LogQbProActive_TrackEvent(sb.ToString());
 

@@ -103,7 +103,7 @@ namespace QBProActiveView.DashBoard.Model
 
             if (!string.IsNullOrEmpty(GetOnlineBackupError()))
             {
-                alertIDList.Add("qb_olb_backup_status");
+                alertIDList.Add(AlertIDs.kstrQBIDPAlert);
             }
 
             ClearAlertsList();
@@ -144,7 +144,7 @@ namespace QBProActiveView.DashBoard.Model
             _conflictToolText = conflictToolText;
             if (string.IsNullOrEmpty(conflictToolText))
             {
-                RemoveAlertWithThisID("qb_conflict_resolution");
+                RemoveAlertWithThisID(AlertIDs.kstrQBConflictResolution);
             }
             else
             {
@@ -157,7 +157,7 @@ namespace QBProActiveView.DashBoard.Model
             if (addNewAlertsAndRefreshUIDelegate != null)
             {
                 AlertTemplateItem alertItemModel = new AlertTemplateItem();
-                AlertReaderFactory.AssignAlertItem("qb_conflict_resolution", alertItemModel);
+                AlertReaderFactory.AssignAlertItem(AlertIDs.kstrQBConflictResolution, alertItemModel);
                 Collection<AlertTemplateItem> newAlerts = new Collection<AlertTemplateItem>();
                 newAlerts.Add(alertItemModel);
                 addNewAlertsAndRefreshUIDelegate(AddNewAlertIntoMaintenanceCenterAndNotifyListeners, newAlerts);
@@ -245,7 +245,7 @@ namespace QBProActiveView.DashBoard.Model
             if (!string.IsNullOrEmpty(_conflictToolText))
             {
                 AlertTemplateItem alertItemModel = new AlertTemplateItem();
-                AlertReaderFactory.AssignAlertItem("qb_conflict_resolution", alertItemModel);                
+                AlertReaderFactory.AssignAlertItem(AlertIDs.kstrQBConflictResolution, alertItemModel);                
                 AddNewAlertIntoMaintenanceCenter(alertItemModel);
             }
         }
