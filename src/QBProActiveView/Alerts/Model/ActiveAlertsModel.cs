@@ -79,19 +79,19 @@ namespace QBProActiveView.Alerts.Model
         //The alertitem passed into here should be found in the alert collection. 
         private void RemoveAlertFromList(AlertTemplateItem removedItem)
         {
-            for (int alertItem = 0; alertItem < _criticalAlertsCollection.Count; alertItem+=1)
+            for (int alertIndex = 0; alertIndex < _criticalAlertsCollection.Count; alertIndex+=1)
             {
-                if (removedItem.ID == _criticalAlertsCollection[alertItem].ID)
+                if (removedItem.ID == _criticalAlertsCollection[alertIndex].ID)
                 {
-                    _criticalAlertsCollection.RemoveAt(alertItem);
+                    _criticalAlertsCollection.RemoveAt(alertIndex);
                     break;
                 }
             }
-            for (int alertItem = 0; alertItem < _totalAlertsCollection.Count; alertItem++)
+            for (int alertIndex = 0; alertIndex < _totalAlertsCollection.Count; alertIndex++)
             {
-                if (removedItem.ID == _totalAlertsCollection[alertItem].ID)
+                if (removedItem.ID == _totalAlertsCollection[alertIndex].ID)
                 {
-                    _totalAlertsCollection.RemoveAt(alertItem);
+                    _totalAlertsCollection.RemoveAt(alertIndex);
                     break;
                 }
             }

@@ -131,9 +131,9 @@ namespace QBProActiveView.DashBoard.ViewModel
                 }
                 else if (_dashboardModel.ImportantAlertsCollection.Count > 1)
                 {
-                    StringBuilder totalRecods = new StringBuilder(_dashboardModel.ImportantAlertsCollection.Count.ToString());
-                    totalRecods.Append(_totalAlertStr);
-                    TotalAlertsCount = totalRecods.ToString();
+                    StringBuilder totalRecords = new StringBuilder(_dashboardModel.ImportantAlertsCollection.Count.ToString());
+                    totalRecords.Append(_totalAlertStr);
+                    TotalAlertsCount = totalRecords.ToString();
                     UrgentAlertsCount = string.Empty;
                     TotalAlertsHeaderColor = System.Windows.Media.Brushes.Black;
                     return;
@@ -156,19 +156,19 @@ namespace QBProActiveView.DashBoard.ViewModel
                 return;
             }
 
-            StringBuilder totalRecodsCount = new StringBuilder(_dashboardModel.TotalAlertsCollection.Count.ToString());
-            totalRecodsCount.Append(_totalAlertStr);
-            TotalAlertsCount = totalRecodsCount.ToString();
+            StringBuilder totalRecordsCount = new StringBuilder(_dashboardModel.TotalAlertsCollection.Count.ToString());
+            totalRecordsCount.Append(_totalAlertStr);
+            TotalAlertsCount = totalRecordsCount.ToString();
 
-            StringBuilder urgetAlertsTitle = new StringBuilder("|    ");
-            urgetAlertsTitle.Append(_dashboardModel.UrgentAlertsCollection.Count.ToString());
-            urgetAlertsTitle.Append(_urgentAlertStr);
+            StringBuilder urgentAlertsTitle = new StringBuilder("|    ");
+            urgentAlertsTitle.Append(_dashboardModel.UrgentAlertsCollection.Count.ToString());
+            urgentAlertsTitle.Append(_urgentAlertStr);
             if (_dashboardModel.UrgentAlertsCollection.Count > 1)
             {
-                urgetAlertsTitle.Append("s");
+                urgentAlertsTitle.Append("s");
             }
 
-            UrgentAlertsCount = urgetAlertsTitle.ToString();
+            UrgentAlertsCount = urgentAlertsTitle.ToString();
         }
 
 
