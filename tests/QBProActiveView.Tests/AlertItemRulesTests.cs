@@ -27,6 +27,7 @@ namespace QBProActiveView.Tests
             try
             {
                 Assert.Equal("Critical", Assign("qb_recommended_memory").Type);
+                Assert.Equal("Critical", Assign("QB_Recommended_Memory").Type);
             }
             finally
             {

@@ -31,7 +31,7 @@ namespace QBProActiveView.AlertTemplates
             {
                 if (string.Equals(alert, currAlert.ID, StringComparison.OrdinalIgnoreCase))
                 {
-                    switch (alert)
+                    switch (alert.ToLowerInvariant())
                     {
                         case AlertIDs.kstrQBRecommendedMemoryAlert:
                             new QBRecMemoryAlertConfigReader(currAlert, alertItem);

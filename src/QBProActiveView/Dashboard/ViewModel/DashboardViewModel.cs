@@ -127,6 +127,7 @@ namespace QBProActiveView.DashBoard.ViewModel
                     TotalAlertsCount = "1 Alert";
                     UrgentAlertsCount = string.Empty;
                     TotalAlertsHeaderColor = System.Windows.Media.Brushes.Black;
+                    TotalAlertsHeaderFontWeight = FontWeights.Normal;
                     return;
                 }
                 else if (_dashboardModel.ImportantAlertsCollection.Count > 1)
@@ -136,6 +137,7 @@ namespace QBProActiveView.DashBoard.ViewModel
                     TotalAlertsCount = totalRecords.ToString();
                     UrgentAlertsCount = string.Empty;
                     TotalAlertsHeaderColor = System.Windows.Media.Brushes.Black;
+                    TotalAlertsHeaderFontWeight = FontWeights.Normal;
                     return;
                 }
 
@@ -159,6 +161,8 @@ namespace QBProActiveView.DashBoard.ViewModel
             StringBuilder totalRecordsCount = new StringBuilder(_dashboardModel.TotalAlertsCollection.Count.ToString());
             totalRecordsCount.Append(_totalAlertStr);
             TotalAlertsCount = totalRecordsCount.ToString();
+            TotalAlertsHeaderColor = System.Windows.Media.Brushes.Black;
+            TotalAlertsHeaderFontWeight = FontWeights.Normal;
 
             StringBuilder urgentAlertsTitle = new StringBuilder("|    ");
             urgentAlertsTitle.Append(_dashboardModel.UrgentAlertsCollection.Count.ToString());
